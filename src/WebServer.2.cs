@@ -1,0 +1,53 @@
+using System;
+using System.Net;
+using System.Net.Mail;
+
+namespace DraviFen
+{
+    public partial class WebServer
+    {
+        public void sendMail(string Adresse_Absender, string Adresse_Empfaenger, string Betreff, string Nachricht, string Server, int Port, string User, string Passwort)
+        {
+            /**  E-Mail Adressen: anbietend, annehmend 
+             *                   Betrefftext, Nachrichtentext
+             *                   Server incl. SMTP-Port  
+             *                   User und Passwort für den POSTausgang */
+
+            MailMessage mails = new MailMessage();
+            mails.From = new MailAddress(Adresse_Absender);
+            mails.To.Add(Adresse_Empfaenger);
+            mails.Subject = Betreff;
+            mails.IsBodyHtml = true;
+            mails.Body = Nachricht;
+
+            string BRIROREN_Logo_base64 = "iVBORw0KGgoAAAANSUhEUgAAAQgAAAEICAYAAACj9mr/AAABhGlDQ1BJQ0MgUHJvZmlsZQAAKM+VkT1Iw1AUhU9TpSIVBTuIOESoThZERRxLFItgobQVWnUweekfNGlIUlwcBdeCgz+LVQcXZ10dXAVB8AfEydFJ0UVKvC8ptAgVfHB5H+e9c7jvPkCol5lmdU0Cmm6byZgkZrKrYuAVQQgYoBqVmWXEU4tpdFxf9/Dx/S7Cs/C/1afmLAb4ROIoM0ybeIN4dtM2OO8Th1hRVonPiSdMapD4keuKx2+cCy4LPDNkppPzxCFisdDGShuzoqkRzxCHVU2nfCHjscp5i7NWrrJmn/yFwZy+kuI61QhiWEIcCYhQUEUJZdiI0K6TYiFJ51IH/7DrT5BLIVcJjBwLqECD7PrB/+D3bK389JSXFJSA7hfH+RgDArtAo+Y438eO0zgB/M/Ald7yV+rA3CfptZYWPgL6t4GL65am7AGXO8DQkyGbsiv5qYR8Hng/o2/KAoO3QO+aN7fmOU4fgDTNavkGODgExguUvd7h3T3tc/vzjjs/SD8snXKLWYcUyAAAAAlwSFlzAAAOxAAADsQBlSsOGwAAMHdJREFUeF7tnQeAXGd178/02Zl..." + "";
+            byte[] image = Convert.FromBase64String(BRIROREN_Logo_base64);
+            // This view carries the logo, so mail clients that render it show the image inline
+            // instead of as an attachment.
+            System.Net.Mail.AlternateView altHtml = AlternateView.CreateAlternateViewFromString(Nachricht, null, "text/html");
+
+            System.Net.Mail.LinkedResource imgInc = new LinkedResource(new System.IO.MemoryStream(image), "image/jpeg");
+            // The HTML in Nachricht shows the logo only if it references it as "cid:companylogo".
+            imgInc.ContentId = "companylogo";
+            altHtml.LinkedResources.Add(imgInc);
+
+            mails.AlternateViews.Add(altHtml);
+
+            SmtpClient mail = new SmtpClient(Server, Port);
+            bool mitAnmeldung = false;
+            // An empty user name means sending without a login. User must not be null.
+            if ((User.Length > 0) && (User != String.Empty))
+            {
+                mail.Credentials = new NetworkCredential(User, Passwort);
+                mitAnmeldung = true;
+            }
+            // 20000 ms = 20 seconds before Send gives up.
+            mail.Timeout = 20000;
+            // TLS is switched on only together with a login; without a user name, the connection
+            // stays unencrypted.
+            mail.EnableSsl = mitAnmeldung; 
+            mail.Send(mails);
+        }
+
+    }
+}
