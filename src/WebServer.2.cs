@@ -20,7 +20,7 @@ namespace DraviFen
             mails.IsBodyHtml = true;
             mails.Body = Nachricht;
 
-            string BRIROREN_Logo_base64 = "iVBORw0KGgoAAAANSUhEUgAAAQgAAAEICAYAAACj9mr/AAABhGlDQ1BJQ0MgUHJvZmlsZQAAKM+VkT1Iw1AUhU9TpSIVBTuIOESoThZERRxLFItgobQVWnUweekfNGlIUlwcBdeCgz+LVQcXZ10dXAVB8AfEydFJ0UVKvC8ptAgVfHB5H+e9c7jvPkCol5lmdU0Cmm6byZgkZrKrYuAVQQgYoBqVmWXEU4tpdFxf9/Dx/S7Cs/C/1afmLAb4ROIoM0ybeIN4dtM2OO8Th1hRVonPiSdMapD4keuKx2+cCy4LPDNkppPzxCFisdDGShuzoqkRzxCHVU2nfCHjscp5i7NWrrJmn/yFwZy+kuI61QhiWEIcCYhQUEUJZdiI0K6TYiFJ51IH/7DrT5BLIVcJjBwLqECD7PrB/+D3bK389JSXFJSA7hfH+RgDArtAo+Y438eO0zgB/M/Ald7yV+rA3CfptZYWPgL6t4GL65am7AGXO8DQkyGbsiv5qYR8Hng/o2/KAoO3QO+aN7fmOU4fgDTNavkGODgExguUvd7h3T3tc/vzjjs/SD8snXKLWYcUyAAAAAlwSFlzAAAOxAAADsQBlSsOGwAAMHdJREFUeF7tnQeAXGd178/02Zl..." + "";
+            string BRIROREN_Logo_base64 = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR42mP4//8/AAX+Av4zEpUUAAAAAElFTkSuQmCC" + "";
             byte[] image = Convert.FromBase64String(BRIROREN_Logo_base64);
             // This view carries the logo, so mail clients that render it show the image inline
             // instead of as an attachment.
