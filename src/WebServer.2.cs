@@ -13,7 +13,7 @@ namespace DraviFen
              *                   Server incl. SMTP-Port  
              *                   User und Passwort für den POSTausgang */
 
-            MailMessage mails = new MailMessage();
+            using MailMessage mails = new MailMessage();
             mails.From = new MailAddress(Adresse_Absender);
             mails.To.Add(Adresse_Empfaenger);
             mails.Subject = Betreff;
@@ -33,7 +33,7 @@ namespace DraviFen
 
             mails.AlternateViews.Add(altHtml);
 
-            SmtpClient mail = new SmtpClient(Server, Port);
+            using SmtpClient mail = new SmtpClient(Server, Port);
             bool mitAnmeldung = false;
             // An empty user name means sending without a login. User must not be null.
             if ((User.Length > 0) && (User != String.Empty))
