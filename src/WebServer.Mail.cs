@@ -20,13 +20,13 @@ namespace DraviFen
             mails.IsBodyHtml = true;
             mails.Body = Nachricht;
 
-            string BRIROREN_Logo_base64 = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR42mP4//8/AAX+Av4zEpUUAAAAAElFTkSuQmCC" + "";
+            string BRIROREN_Logo_base64 = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR42mP4//8/AAX+Av4zEpUUAAAAAElFTkSuQmCC";
             byte[] image = Convert.FromBase64String(BRIROREN_Logo_base64);
             // This view carries the logo, so mail clients that render it show the image inline
             // instead of as an attachment.
-            System.Net.Mail.AlternateView altHtml = AlternateView.CreateAlternateViewFromString(Nachricht, null, "text/html");
+            AlternateView altHtml = AlternateView.CreateAlternateViewFromString(Nachricht, null, "text/html");
 
-            System.Net.Mail.LinkedResource imgInc = new LinkedResource(new System.IO.MemoryStream(image), "image/jpeg");
+            LinkedResource imgInc = new LinkedResource(new System.IO.MemoryStream(image), "image/jpeg");
             // The HTML in Nachricht shows the logo only if it references it as "cid:companylogo".
             imgInc.ContentId = "companylogo";
             altHtml.LinkedResources.Add(imgInc);
